@@ -1,0 +1,6 @@
+namespace Assets.Scripts
+{
+    class Class1
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using SQLite4Unity3d;
+
+public class Person 
+{
+	public Person ()
+	{
+	}
+
+	/// <summary>
+	/// SQLite assigns Id on insert; ToString lists every column for logging.
+	/// </summary>
+	[PrimaryKey, AutoIncrement]
+	public int Id { get; set; }
+	public string Name { get; set; }
+	public string Surname { get; set; }
+	public int Age { get; set; }
+
+	public override string ToString ()
+	{
+		return string.Format ("[Person: Id={0}, Name={1},  Surname={2}, Age={3}]", Id, Name, Surname, Age);
+	}
+
+}
