@@ -18,8 +18,7 @@ public class Filer
          }
         else
         {
-            // CreateText truncates an existing file, leaving only this line.
-            using (StreamWriter sw = File.CreateText(path))
+            using (StreamWriter sw = File.AppendText(path))
             {
                 sw.WriteLine(array);
             }
@@ -30,12 +29,11 @@ public class Filer
     public string FileReader()
     {
         string s = string.Empty;
+        abc = string.Empty;
         using (StreamReader sw = File.OpenText(path)) 
         {
             while ((s = sw.ReadLine()) != null)
             {
-                // This method never resets abc, so repeated calls append the file again after
-                // earlier results.
                 abc = abc  + s + "\n";
             }
         }

@@ -475,8 +475,7 @@ public class MainCar : MonoBehaviour
             rotation = spawner.transform.rotation;
         }
 
-        // Clearing x and z tilt would give a yaw-only rotation, though the Instantiate below uses
-        // Quaternion.identity.
+        // Clearing x and z tilt gives the yaw-only rotation the car is placed with.
         rotation.x = 0f;
         rotation.z = 0f;
 
@@ -493,7 +492,7 @@ public class MainCar : MonoBehaviour
         }
 
         // The car is raised one unit so it does not spawn inside the ground.
-        player = (GameObject)Instantiate(selectableVehicles[selectedCarIndex].gameObject, position + Vector3.up, Quaternion.identity);
+        player = (GameObject)Instantiate(selectableVehicles[selectedCarIndex].gameObject, position + Vector3.up, rotation);
         player.GetComponent<RCC_CarControllerV3>().canControl = true;
 
 

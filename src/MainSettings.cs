@@ -29,8 +29,9 @@ public class MainSettings : MonoBehaviour {
         sensitvity.value = RCCSettings.gyroSensitivity;
         print("Main settings Value gyro " + sensitvity.value);
 
-        // The inspector values of _music and sfx are saved to PlayerPrefs here, replacing stored
-        // choices. Notifications instead start from the saved value.
+        // Music, effects and notifications all start from the saved values.
+        _music = PlayerPrefs.GetInt("Music");
+        sfx = PlayerPrefs.GetInt("SFX");
         if (_music == 1)
         {
             MusicON();

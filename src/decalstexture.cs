@@ -7,7 +7,7 @@ public class decalstexture : MonoBehaviour
 	public Material decals;
     public Texture[] decalstextures;
     public int decalsindex = 0;
-    public CarSpawner car;
+    public MainCar car;
     // Start is called before the first frame update
     void Start()
     {

@@ -159,8 +159,8 @@ public class startingscript : MonoBehaviour
     }
 
     /// <summary>
-    /// Loss path: freezes both cars, adds 2000 to 4999 cash, records "YOU LOST" with a score of 0
-    /// for the results screen, then loads scene 8 two seconds later.
+    /// Loss path: freezes both cars, adds 2000 to 4999 cash, records "YOU LOST" with that amount as
+    /// the score for the results screen, then loads scene 8 two seconds later.
     /// </summary>
     public void _gameOver()
     {
@@ -186,9 +186,8 @@ public class startingscript : MonoBehaviour
 
         //Get the String for win or lose
         PlayerPrefs.SetString("WinStat", "YOU LOST");
-        // The results screen shows this score as cash earned, so a loss shows 0 even though cash
-        // was still added.
-        PlayerPrefs.SetInt("score",0);
+        // The results screen shows this score as cash earned, so it is the amount added.
+        PlayerPrefs.SetInt("score",randomnumberG);
 
         gamesounds._fail();
 
