@@ -92,11 +92,15 @@ namespace UnityEngine
             return base.GetHashCode();
         }
 
-        internal static void Call(object target, MethodInfo method, object[] args)
+        // Calls the target's method of that name, public or not, that takes the given arguments, if
+        // it has one; an exception it throws is logged and the caller goes on, as in Unity.
+        internal static void Call(MonoBehaviour target, string methodName, object[] args)
         {
+            MethodInfo method = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length);
             try
             {
-                method.Invoke(target, args);
+                method?.Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {
@@ -150,18 +154,12 @@ namespace UnityEngine
             return component;
         }
 
-        // HOST: calls the named method, public or not, on each of the object's MonoBehaviours; an
-        // exception it throws is logged and the call goes on, as in Unity.
+        // HOST: calls the named method on each of the object's MonoBehaviours.
         public void SendMessage(string methodName, params object[] args)
         {
             foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToArray())
             {
-                MethodInfo method = behaviour.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
-                    .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length);
-                if (method != null)
-                {
-                    Call(behaviour, method, args);
-                }
+                Call(behaviour, methodName, args);
             }
         }
     }

@@ -1,7 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine): the game clock and the Invoke calls waiting on it.
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -31,7 +30,7 @@ namespace UnityEngine
                 clock = next.due;
                 if (next.target)
                 {
-                    Object.Call(next.target, next.target.GetType().GetMethod(next.method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance), new object[0]);
+                    Object.Call(next.target, next.method, new object[0]);
                 }
             }
             clock = end;
