@@ -11,6 +11,8 @@ public class Database : MonoBehaviour
 
 	void Start () 
 	{
+		// Brings the bundled existing.db to the persistent folder on a first start.
+		new DataService("existing.db");
 
 		// Path
 		string conn = "URI=file:" + Application.persistentDataPath + "/existing.db"; 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using Assets.SimpleAndroidNotifications;
-using SQLite;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -136,19 +135,16 @@ public class ScreenTests : Play
     }
 
     [Fact]
-    public void Person_list_shows_the_last_person_of_existing_db()
+    public void Person_list_brings_the_shipped_existing_db_and_shows_its_last_person()
     {
-        using (SQLiteConnection people = new SQLiteConnection(Path.Combine(Application.persistentDataPath, "existing.db")))
-        {
-            people.CreateTable<Person>();
-            people.Insert(new Person { Name = "Ann", Surname = "Lee", Age = 30 });
-            people.Insert(new Person { Name = "Bo", Surname = "Kim", Age = 41 });
-        }
         Database database = Scene.Add<Database>();
 
-        database.gameObject.SendMessage("Start");
+        string log = Log(() => database.gameObject.SendMessage("Start"));
 
-        Assert.Equal("value= 2 name =Bo sname =Kim random =41", database.text.text);
+        Assert.DoesNotContain("Exception", log);
+        Assert.Equal("value= 3 name =Cleo sname =Diaz random =27", database.text.text);
+        Assert.Equal(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "assets", "existing.db")),
+            File.ReadAllBytes(Path.Combine(Application.persistentDataPath, "existing.db")));
     }
 
     [Fact]
