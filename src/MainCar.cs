@@ -111,8 +111,8 @@ public class MainCar : MonoBehaviour
     public int[] _maxtorque;
     public int[] _gears;
     /// <summary>
-    /// A true value here means the car is owned and can be selected; ToConsole writes into this
-    /// array without resizing it, so it needs at least as many entries as there are car rows.
+    /// A true value here means the car is owned and can be selected; ToConsole sizes this array
+    /// to the car rows and fills it.
     /// </summary>
     public bool[] _lock;
     public int[] _prices;
@@ -248,6 +248,7 @@ public class MainCar : MonoBehaviour
         _rims = Rims.ToArray();
         _decals = Decals.ToArray();
         //convert from int to bool
+        _lock = new bool[Locks.Count];
         for (int i = 0; i < Locks.Count; i++)
         {
             // A nonzero stored lock becomes true, meaning owned.

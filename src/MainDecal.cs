@@ -73,6 +73,7 @@ public class MainDecal : MonoBehaviour {
 		_decalnames = decalNames.ToArray ();
 		_decalnumber = decalNumber.ToArray ();
 		_decalprice = decalPrice.ToArray ();
+		_decallock = new bool[decalLock.Count];
 		for (int i=0; i<decalLock.Count; i++) {
 			_decallock [i] = System.Convert.ToBoolean (decalLock [i]);
 		}

@@ -76,6 +76,7 @@ public class MainEngine : MonoBehaviour {
 		_enginenames = EngineNames.ToArray ();
 		_enginepowers = EnginePower.ToArray ();
 		_engineprice = EnginePrice.ToArray ();
+		_enginelock = new bool[EngineLock.Count];
 		for (int i=0; i<EngineLock.Count; i++) {
 			_enginelock [i] = System.Convert.ToBoolean (EngineLock [i]);
 		}

@@ -72,6 +72,7 @@ public class MainGear : MonoBehaviour {
 		_gearnames = gearNames.ToArray ();
 		_gearspeed = gearspeed.ToArray ();
 		_gearprice = gearPrice.ToArray ();
+		_gearlock = new bool[gearLock.Count];
 		for (int i=0; i<gearLock.Count; i++) {
 			_gearlock [i] = System.Convert.ToBoolean (gearLock [i]);
 		}

@@ -80,8 +80,8 @@ public class MainRim : MonoBehaviour
 
 		_rimsprice = rimsPrice.ToArray();
 
-        // _rimslock is not reallocated here. It must already have at least as many entries as rows
-        // returned, or indexing throws. Any nonzero rims_lock becomes true.
+        // Any nonzero rims_lock becomes true.
+        _rimslock = new bool[rimsLock.Count];
         for (int i = 0; i < rimsLock.Count; i++)
         {
             _rimslock[i] = System.Convert.ToBoolean(rimsLock[i]);

@@ -11,11 +11,11 @@ public class QualityOptimization : MonoBehaviour
         {
             QualitySettings.SetQualityLevel(0, true);
         }
-        else if (SystemInfo.systemMemorySize > 1501 && SystemInfo.systemMemorySize < 2200)
+        else if (SystemInfo.systemMemorySize >= 1500 && SystemInfo.systemMemorySize < 2200)
         {
             QualitySettings.SetQualityLevel(2, true);
         }
-        else if (SystemInfo.systemMemorySize > 2201)
+        else if (SystemInfo.systemMemorySize >= 2200)
         {
             QualitySettings.SetQualityLevel(4, true);
         }

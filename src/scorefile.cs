@@ -82,7 +82,7 @@ public class scorefile : MonoBehaviour
 	}
 	void Load()
 	{
-		StreamReader sr = File.OpenText(Application.persistentDataPath + "/" + myfile + ".txt");
+		StreamReader sr = f.OpenText();
         string v = sr.ReadToEnd();
 		sr.Close();
 

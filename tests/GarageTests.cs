@@ -121,6 +121,11 @@ public class GarageTests : Play
         engines.SelectEngine();
         Assert.Equal(200, Data.GetCars().Single(c => c.Id == 0).MaxTorque);
         Assert.Equal(200, garage._maxtorque[0]);
+
+        // A scene whose lock array holds fewer entries than the car has engines.
+        engines._enginelock = new bool[1];
+        engines.ONStart();
+        Assert.Equal(new[] { true, true, false }, engines._enginelock);
     }
 
     [Fact]
@@ -180,6 +185,10 @@ public class GarageTests : Play
         Scene.Send("Update");
         Assert.Equal(1, Data.GetCars().Single(c => c.Id == 0).Decals);
         Assert.Same(garage.decal_tex[1], garage.decal_mat.mainTexture);
+
+        decals._decallock = new bool[1];
+        decals.ONStart();
+        Assert.Equal(new[] { true, true, false }, decals._decallock);
     }
 
     [Fact]

@@ -72,7 +72,7 @@ public class ScreenTests : Play
         int cancelled = log.IndexOf("all cancelled");
         Assert.InRange(cancelled, 0, log.IndexOf("in 120 minutes"));
         Assert.InRange(log.IndexOf("in 120 minutes"), 0, log.IndexOf("in 360 minutes"));
-        Assert.InRange(log.IndexOf("in 360 minutes"), 0, log.IndexOf("\"MESSAGE\" in 1440 minutes"));
+        Assert.InRange(log.IndexOf("in 360 minutes"), 0, log.IndexOf("in 1440 minutes"));
         Assert.Contains("Application quits", Log(exit.Exit));
     }
 
@@ -83,7 +83,7 @@ public class ScreenTests : Play
 
         quality.gameObject.SendMessage("Start");
 
-        // Every machine here has more than 2201 MB.
+        // Every machine here has 2200 MB or more.
         Assert.Equal(4, QualitySettings.GetQualityLevel());
         Assert.Equal(QualitySettings.names, quality.names);
     }
@@ -119,7 +119,6 @@ public class ScreenTests : Play
     public void Notes_save_the_input_and_load_it_or_say_no_file_found()
     {
         scorefile notes = Scene.Add<scorefile>();
-        notes.myfile = "myfile";
         notes.gameObject.SendMessage("Start");
 
         OnGUI(notes, "Load");

@@ -91,7 +91,7 @@ public class MainExit : MonoBehaviour {
           Id = UnityEngine.Random.Range(0, int.MaxValue),
           Delay = TimeSpan.FromMinutes(time),
           Title = header[UnityEngine.Random.Range(0,header.Length)],
-         Message = "MESSAGE",
+         Message = messages[UnityEngine.Random.Range(0,messages.Length)],
          Ticker = tickers[UnityEngine.Random.Range(0,tickers.Length)],
          Sound = true,
          Vibrate = true,
