@@ -14,8 +14,6 @@ public class CarVisuals  {
 
     public Color GetBodyColor()
     {
-        
-        bodycolor = bodycolor ;
         return bodycolor;
     }
 	

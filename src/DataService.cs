@@ -35,9 +35,7 @@ public class DataService
 		
 
 
-		var dbpath = filepath;
-		
-		_connection = new SQLiteConnection (dbpath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, false);
+		_connection = new SQLiteConnection (filepath, SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, false);
 
 	}
 

@@ -17,8 +17,6 @@ public class Database : MonoBehaviour
 		// Path
 		string conn = "URI=file:" + Application.persistentDataPath + "/existing.db"; 
 
-		string connection = "URI=file:"+ Application.persistentDataPath + "Assets/StreamingAssets/existing.db"; 
-
 		// Open connection to the database.
 		IDbConnection dbcon = new SqliteConnection(conn);
 		dbcon.Open();

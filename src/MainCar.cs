@@ -573,8 +573,7 @@ public class MainCar : MonoBehaviour
                        where x.carpaint_id == selectedCarIndex
                       select x).FirstOrDefault().car_paint;
         
-            Color col2 = hexToColor(paint);      //00FFAE
-            bodycolor[selectedCarIndex].SetColor("_Color", col2);
+            bodycolor[selectedCarIndex].SetColor("_Color", hexToColor(paint));
     
     }
     /// <summary>

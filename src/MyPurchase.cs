@@ -3,10 +3,9 @@ using UnityEngine.Purchasing;
 
 public class MyPurchase : MonoBehaviour
 {
-    int temp;
 	public void Fulfill (Product product)
 	{
-        print("" + product.definition.id);
+        print(product.definition.id);
 
 		if (product != null)
         {
@@ -17,27 +16,19 @@ public class MyPurchase : MonoBehaviour
                     break;
                 case "Get 10k Credits":
                     Debug.Log("You Got Money!");
-                    temp = PlayerPrefs.GetInt("cash");
-                    temp = temp + 10000;
-                    PlayerPrefs.SetInt("cash", temp);
+                    PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + 10000);
                     break;
                 case "Get 30k Credits":
                     Debug.Log("You Got Money!");
-                    temp = PlayerPrefs.GetInt("cash");
-                    temp = temp + 30000;
-                    PlayerPrefs.SetInt("cash", temp);
+                    PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + 30000);
                     break;
                 case "Get 70k Credits":
                     Debug.Log("You Got Money!");
-                    temp = PlayerPrefs.GetInt("cash");
-                    temp = temp + 70000;
-                    PlayerPrefs.SetInt("cash", temp);
+                    PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + 70000);
                     break;
                 case "Get 100k Credits":
                     Debug.Log("You Got Money");
-                    temp = PlayerPrefs.GetInt("cash");
-                    temp = temp + 100000;
-                    PlayerPrefs.SetInt("cash", temp);
+                    PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + 100000);
                     break;
             }
         }

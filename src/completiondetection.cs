@@ -17,7 +17,7 @@ public class completiondetection : MonoBehaviour
 		timer.text = Mathf.Round(timeleft).ToString();
     }
 	void OnTriggerEnter(Collider other){
-		if (other.GetComponent<Collider> ().gameObject.tag == "Player") {
+		if (other.gameObject.tag == "Player") {
 			Time.timeScale = 0.5f;
 		}
 	}

@@ -44,7 +44,7 @@ public class opponentspawn : MonoBehaviour {
             }
         }
 
-        GameObject _vehicle = Instantiate(selectableVehicles[selectedCarIndex].gameObject, pos + Vector3.up, rot) as GameObject;
+        Instantiate(selectableVehicles[selectedCarIndex].gameObject, pos + Vector3.up, rot);
 
     }
 

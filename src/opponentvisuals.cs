@@ -41,9 +41,8 @@ public class opponentvisuals : MonoBehaviour
         
         // The menuSelectedCar id must have a row in both the paint and car tables.
         var _color = _Data.GetCarPaint().Where(x => x.carpaint_id == PlayerPrefs.GetInt("menuSelectedCar")).FirstOrDefault().car_paint;
-        Color _UIcvolor = hexToColor(_color);
         // The same id indexes playercar, so material order must follow the database ids.
-        playercar[PlayerPrefs.GetInt("menuSelectedCar")].SetColor("_Color", _UIcvolor);
+        playercar[PlayerPrefs.GetInt("menuSelectedCar")].SetColor("_Color", hexToColor(_color));
 
         var decalresult = _Data.GetCars().Where(x => x.Id == PlayerPrefs.GetInt("menuSelectedCar")).FirstOrDefault().Decals;
         // Decals and Rims are stored as indexes into the player texture arrays.

@@ -83,9 +83,7 @@ public class scorefile : MonoBehaviour
 	void Load()
 	{
 		StreamReader sr = f.OpenText();
-        string v = sr.ReadToEnd();
+        data = sr.ReadToEnd();
 		sr.Close();
-
-		data = (v);
 	}
 }
