@@ -6,37 +6,37 @@ public class Filer
     
     public string path = Application.persistentDataPath + "/MyTest.txt";
 
-    public void Main(string array)
+    public void Main(string line)
     {
 
        if(!File.Exists(path))
           {
               using (StreamWriter sw = File.CreateText(path)) 
              {
-                sw.WriteLine(array);
+                sw.WriteLine(line);
               }
          }
         else
         {
             using (StreamWriter sw = File.AppendText(path))
             {
-                sw.WriteLine(array);
+                sw.WriteLine(line);
             }
         }
     }
 
-    public string abc = string.Empty;
+    public string text = string.Empty;
     public string FileReader()
     {
         string s = string.Empty;
-        abc = string.Empty;
-        using (StreamReader sw = File.OpenText(path)) 
+        text = string.Empty;
+        using (StreamReader sr = File.OpenText(path)) 
         {
-            while ((s = sw.ReadLine()) != null)
+            while ((s = sr.ReadLine()) != null)
             {
-                abc = abc  + s + "\n";
+                text = text  + s + "\n";
             }
         }
-        return abc;
+        return text;
     }
 }

@@ -111,7 +111,7 @@ public class MainCar : MonoBehaviour
     public int[] _maxtorque;
     public int[] _gears;
     /// <summary>
-    /// A true value here means the car is owned and can be selected; ToConsole sizes this array
+    /// A true value here means the car is owned and can be selected; ToCars sizes this array
     /// to the car rows and fills it.
     /// </summary>
     public bool[] _lock;
@@ -134,7 +134,7 @@ public class MainCar : MonoBehaviour
         
         level = PlayerPrefs.GetInt("level");
         
-        ToConsole(cars);
+        ToCars(cars);
         
          
 
@@ -181,7 +181,7 @@ public class MainCar : MonoBehaviour
     {
     	DataService ds = new DataService("existing1.db");
         IEnumerable<Cars> cars = ds.GetCars();
-        ToConsole(cars);
+        ToCars(cars);
 
         Cash = PlayerPrefs.GetInt("cash");
         PlayerPrefs.SetInt("cash",Cash);
@@ -199,7 +199,7 @@ public class MainCar : MonoBehaviour
     {
     	DataService ds = new DataService("existing1.db");
         IEnumerable<Cars> cars = ds.GetCars();
-        ToConsole(cars);
+        ToCars(cars);
 
         UpdateButtons(selectedCarIndex);
 
@@ -209,7 +209,7 @@ public class MainCar : MonoBehaviour
     /// Clears and refills the parallel lists from the rows, then copies them to arrays, so index i
     /// in every array describes the same car.
     /// </summary>
-    private void ToConsole(IEnumerable<Cars> cars)
+    private void ToCars(IEnumerable<Cars> cars)
     {
 
         Id.Clear();

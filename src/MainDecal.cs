@@ -60,13 +60,13 @@ public class MainDecal : MonoBehaviour {
 		decalRL_ID.Clear ();
 		carID.Clear ();
 
-		foreach (var var in decallist) {
-			decalNames.Add (var.decal_name);
-			decalNumber.Add (var.decal_number);
-			decalPrice.Add (var.decal_price);
-			decalLock.Add (var.decal_lock);
-			decalRL_ID.Add (var.DecalL_ID);
-			carID.Add(var.Car_ID);
+		foreach (var _decal in decallist) {
+			decalNames.Add (_decal.decal_name);
+			decalNumber.Add (_decal.decal_number);
+			decalPrice.Add (_decal.decal_price);
+			decalLock.Add (_decal.decal_lock);
+			decalRL_ID.Add (_decal.DecalL_ID);
+			carID.Add(_decal.Car_ID);
 		}
 		_decalLid = carID.ToArray ();
 		_decalRl_id = decalRL_ID.ToArray ();

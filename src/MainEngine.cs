@@ -63,13 +63,13 @@ public class MainEngine : MonoBehaviour {
 		EngineEL_ID.Clear ();
 		EngineLID.Clear ();
 
-		foreach (var var in enginelist) {
-			EngineNames.Add (var.engine_names);
-			EnginePower.Add (var.engine_power);
-			EnginePrice.Add (var.engine_price);
-			EngineLock.Add (var.engine_lock);
-			EngineEL_ID.Add (var.EL_ID);
-			EngineLID.Add (var.L_ID);
+		foreach (var _engine in enginelist) {
+			EngineNames.Add (_engine.engine_names);
+			EnginePower.Add (_engine.engine_power);
+			EnginePrice.Add (_engine.engine_price);
+			EngineLock.Add (_engine.engine_lock);
+			EngineEL_ID.Add (_engine.EL_ID);
+			EngineLID.Add (_engine.L_ID);
 		}
 		_engineLid = EngineLID.ToArray ();
 		_engineEl_id = EngineEL_ID.ToArray ();

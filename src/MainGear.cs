@@ -59,13 +59,13 @@ public class MainGear : MonoBehaviour {
 		gearEL_ID.Clear ();
 		gearLID.Clear ();
 
-		foreach (var var in gearlist) {
-			gearNames.Add (var.gear_names);
-			gearspeed.Add (var.gear_speed);
-			gearPrice.Add (var.gear_price);
-			gearLock.Add (var.gear_lock);
-			gearEL_ID.Add (var.GearL_ID);
-			gearLID.Add (var.GL_ID);
+		foreach (var _gear in gearlist) {
+			gearNames.Add (_gear.gear_names);
+			gearspeed.Add (_gear.gear_speed);
+			gearPrice.Add (_gear.gear_price);
+			gearLock.Add (_gear.gear_lock);
+			gearEL_ID.Add (_gear.GearL_ID);
+			gearLID.Add (_gear.GL_ID);
 		}
 		_gearLid = gearLID.ToArray ();
 		_gearEl_id = gearEL_ID.ToArray ();

@@ -46,9 +46,9 @@ public class MainRim : MonoBehaviour
         DataService _Data = new DataService("existing1.db");
 		// Only rows whose Car_ID matches the selected car are kept, so every array below describes
 		// that car's rims in database order.
-		var RIMSLIST = _Data.GetRIMSLIST().Where( x=>x.Car_ID == maincar.selectedCarIndex);
+		var rimslist = _Data.GetRIMSLIST().Where( x=>x.Car_ID == maincar.selectedCarIndex);
 		
-		ToRims(RIMSLIST);
+		ToRims(rimslist);
     }
 
     void ToRims (IEnumerable<RIMSLIST> rimslist)
@@ -109,10 +109,10 @@ public class MainRim : MonoBehaviour
 
             // A stored row with this RL_ID must exist. FirstOrDefault gives null otherwise, and
             // reading RL_ID from it throws.
-            int idd  = _Data.GetRIMSLIST().Where(x => x.RL_ID == _rimsRl_id[selectedrimIndex]).FirstOrDefault().RL_ID;
+            int rl_id = _Data.GetRIMSLIST().Where(x => x.RL_ID == _rimsRl_id[selectedrimIndex]).FirstOrDefault().RL_ID;
 
             RIMSLIST rimslist = new RIMSLIST();
-            rimslist.RL_ID = idd;
+            rimslist.RL_ID = rl_id;
             rimslist.Car_ID = _rimsLid[selectedrimIndex];
             // The written row replaces the name with "Owned" and stores lock 1 and price 0, so a
             // later ONStart shows the rim as bought.

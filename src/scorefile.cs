@@ -63,7 +63,7 @@ public class scorefile : MonoBehaviour
 		}
 		GUILayout.EndArea ();
 	}
-	void Save(string valu){
+	void Save(string value){
 		StreamWriter sw;
 		if(!f.Exists)
 		{
@@ -76,7 +76,7 @@ public class scorefile : MonoBehaviour
             sw = f.CreateText();
 			
 		}
-		sw.WriteLine(valu);
+		sw.WriteLine(value);
 		sw.Close();
 		
 	}
