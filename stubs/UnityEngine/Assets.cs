@@ -38,13 +38,13 @@ namespace UnityEngine
             properties[propertyName] = value;
         }
 
-        // HOST
+        // For the host and tests.
         public Color GetColor(string propertyName)
         {
             return properties.TryGetValue(propertyName, out object value) ? (Color)value : default(Color);
         }
 
-        // HOST
+        // For the host and tests.
         public Texture GetTexture(string propertyName)
         {
             return properties.TryGetValue(propertyName, out object value) ? (Texture)value : null;

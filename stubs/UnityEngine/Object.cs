@@ -145,7 +145,7 @@ namespace UnityEngine
             return live.FirstOrDefault(g => g.activeSelf && g.tag == tag);
         }
 
-        // HOST: what the editor does when a component is added to an object.
+        // For the host and tests: what the editor does when a component is added to an object.
         public T AddComponent<T>() where T : Component, new()
         {
             T component = new T();
@@ -154,7 +154,7 @@ namespace UnityEngine
             return component;
         }
 
-        // HOST: calls the named method on each of the object's MonoBehaviours.
+        // For the host and tests: calls the named method on each of the object's MonoBehaviours.
         public void SendMessage(string methodName, params object[] args)
         {
             foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToArray())

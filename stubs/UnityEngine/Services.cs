@@ -33,7 +33,7 @@ namespace UnityEngine
             values[key] = value;
         }
 
-        // HOST
+        // For the host and tests.
         public static void DeleteAll()
         {
             values.Clear();
@@ -120,7 +120,7 @@ namespace UnityEngine
             Debug.Log("Quality level: " + names[index]);
         }
 
-        // HOST
+        // For the host and tests.
         public static int GetQualityLevel()
         {
             return level;
@@ -135,9 +135,9 @@ namespace UnityEngine
 
     public static class GUILayout
     {
-        // HOST: the text of the button that the host presses for the next OnGUI pass.
+        // The text of the button that the host presses for the next OnGUI pass.
         public static string pressed;
-        // HOST: the last text a Label drew.
+        // The last text a Label drew, for the host to read.
         public static string label;
 
         public static void BeginArea(Rect screenRect)

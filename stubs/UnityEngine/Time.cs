@@ -17,8 +17,9 @@ namespace UnityEngine
             pending.Add((clock + delay, target, method));
         }
 
-        // HOST: moves the clock on by some seconds (one frame of that length) and runs, in order,
-        // each Invoke that falls due; one whose object was destroyed is dropped, as in Unity.
+        // For the host and tests: moves the clock on by some seconds (one frame of that length) and
+        // runs, in order, each Invoke that falls due; one whose object was destroyed is dropped, as
+        // in Unity.
         public static void Advance(float seconds)
         {
             double end = clock + seconds;
